@@ -1,0 +1,9 @@
+namespace App.UserControles
+{
+    public enum LoginTabs
+    {
+        UserLogin,
+        TryFree,
+        ContactCustomer
+    }
+}
