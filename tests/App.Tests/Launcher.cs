@@ -76,15 +76,9 @@ namespace App.Tests
             return JsonConvert.DeserializeObject<Response<string>>(new HttpHelper().HttpPost(ServerUrl + path, JsonConvert.SerializeObject(body)));
         }
 
-        /// <summary>Closes any running launcher, then runs Program's Main on a new UI thread.</summary>
+        /// <summary>Runs Program's Main on a new UI thread, with server.ini listing serverUrl.</summary>
         public static void Start(string serverUrl)
         {
-            if (UiThread != null && UiThread.IsAlive)
-            {
-                Context.StartTDXWProcess.Kill();
-                Context.MainForm.Invoke(new Action(Context.MainForm.Close));
-                UiThread.Join();
-            }
             File.WriteAllText(Context.ServerConfig, $"[server]\nip1={serverUrl}\nname1=测试服务器\n");
             Context.ServerList.Clear();
             Context.MainForm = null;

@@ -54,7 +54,6 @@ namespace App.Tests
             var form = Launcher.Current;
             Launcher.LogIn(form, Launcher.Phone, Launcher.PassWord);
             var news = Launcher.OpenForm<DropDownForm>();
-            var opened = DateTime.Now;
             var area = Screen.PrimaryScreen.WorkingArea;
             Assert.Equal(new Point(area.Width - news.Width, area.Height - news.Height), news.Location);
             Assert.True(news.TopMost);
