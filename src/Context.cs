@@ -62,10 +62,13 @@ namespace App
                 while (true)
                 {
                     HttpHelper httpHelper = new HttpHelper();
-                    var verstr = httpHelper.HttpGet(newsverurl);
-                    if (NewsverData < int.Parse(verstr))
+                    // A failed request or a reply that is not a number is passed over until the
+                    // next minute.
+                    var verstr = "";
+                    try { verstr = httpHelper.HttpGet(newsverurl); } catch (Exception) { }
+                    if (int.TryParse(verstr, out var ver) && NewsverData < ver)
                     {
-                        NewsverData = int.Parse(verstr);
+                        NewsverData = ver;
                         // Form work has to run on the UI thread, so MainForm must be assigned
                         // before this task starts.
                         MainForm.Invoke(new Action(() =>

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.IO;
 using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
@@ -61,6 +62,18 @@ namespace App.Tests
             Thread.Sleep(65000);
             Assert.Same(news, Context.DropDownForm);
             Assert.False(news.IsDisposed);
+            // A reply that is not a number is passed over, and the task goes on looking.
+            var ver = Path.Combine(Launcher.Folder, "www", "ver.txt");
+            File.WriteAllText(ver, "x");
+            try
+            {
+                Thread.Sleep(60000);
+            }
+            finally
+            {
+                File.WriteAllText(ver, "1");
+            }
+            Assert.False(Context.JiShiTask.IsCompleted);
         }
 
         [Fact]
