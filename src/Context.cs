@@ -45,13 +45,12 @@ namespace App
         public static string Version { get; set; } = "1.0";
         public static MainForm MainForm { get; set; }
         /// <summary>
-        /// Both ini paths come from the working directory at the time Context is first touched, not
-        /// from the executable's folder.
+        /// Both ini paths are in the executable's folder, whatever the working directory.
         /// </summary>
         static Context()
         {
-            ConfigFile = System.Environment.CurrentDirectory + "/config.ini";
-            ServerConfig= System.Environment.CurrentDirectory + "/server.ini";
+            ConfigFile = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config.ini");
+            ServerConfig= System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "server.ini");
             newsver = "ver";
             news = "news";
             // Built but not started here, so a caller must Start it. Each minute it reads the

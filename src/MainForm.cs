@@ -241,7 +241,7 @@ namespace App
 
         public bool RunTDXW()
         {
-            string exeFilePath = "TdxW.exe";
+            string exeFilePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TdxW.exe");
             string workingDirectory = AppDomain.CurrentDomain.BaseDirectory;
             return StartExternalExe(exeFilePath, workingDirectory);
         }

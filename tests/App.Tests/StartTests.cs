@@ -1,4 +1,5 @@
 using App.UserControles;
+using System;
 using System.IO;
 using System.Linq;
 using Xunit;
@@ -36,7 +37,17 @@ namespace App.Tests
         [Fact]
         public void Load_lists_the_servers_reads_the_settings_and_shows_the_login_tab()
         {
-            var form = Launcher.Current;
+            // Started from another folder, as by a shortcut: the terminal beside the launcher still starts.
+            Environment.CurrentDirectory = Path.GetTempPath();
+            MainForm form;
+            try
+            {
+                form = Launcher.Current;
+            }
+            finally
+            {
+                Environment.CurrentDirectory = Launcher.Folder;
+            }
             var server = Context.ServerList.Single();
             Assert.Equal("测试服务器", server.Name);
             Assert.Equal(Launcher.ServerUrl, server.Url);
