@@ -64,6 +64,7 @@ namespace App
             this.Name = "DropDownForm";
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.Text = "即时资讯";
             this.TopMost = true;
             this.Load += new System.EventHandler(this.DropDownForm_Load);
