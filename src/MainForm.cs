@@ -117,9 +117,8 @@ namespace App
             {
                 var parser = new StreamIniDataParser();
                 var setting_decryptText = setting_response.Data;
-                // The settings text is turned into bytes with ASCII before parsing, so the parser
-                // sees only characters in that range.
-                byte[] byteArray = Encoding.ASCII.GetBytes(setting_decryptText);
+                // The settings text is turned into UTF-8 bytes, which the reader below decodes.
+                byte[] byteArray = Encoding.UTF8.GetBytes(setting_decryptText);
                 MemoryStream stream = new MemoryStream(byteArray);
                 IniData setting_ini = parser.ReadData(new StreamReader(stream));
                 Context.ServerSettingConfig = setting_ini;
