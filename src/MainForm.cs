@@ -77,7 +77,7 @@ namespace App
                     var httpHelper = new HttpHelper();
                     // The HEAD result is not checked. A server is listed whenever this request
                     // does not throw, and servers that throw are skipped silently.
-                    var head = httpHelper.HttpHead(path + Context.TestUrl);
+                    httpHelper.HttpHead(path + Context.TestUrl);
                     Context.ServerList.Add(new Models.ServerInfo { Name = name, Url = path });
                 }
                 catch (Exception)
@@ -142,7 +142,6 @@ namespace App
         {
             // The load steps run in this order: server config, then tabs, then the background
             // watchers.
-            bool ye = true;
             try
             {
                 if (!GetServerConfig())
@@ -150,7 +149,7 @@ namespace App
                     return;
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 MessageBox.Show("获取配置文件异常，请重新启动或者联系微信客服");
                 return;
@@ -172,67 +171,63 @@ namespace App
             // whether the terminal process is still alive.
             Task.Factory.StartNew(() =>
             {
-                bool use = true;
-                if (use)
+                Task.Factory.StartNew(() =>
                 {
-                    Task.Factory.StartNew(() =>
-                    {
-                        // This waits 2 s before the first check, giving the terminal time to
-                        // appear.
-                        System.Threading.Thread.Sleep(2000);
-                        while (true)
-                        {
-                            try
-                            {
-                                string exeName = "TdxW.exe";
-                                string baseDirectory = AppDomain.CurrentDomain.BaseDirectory;
-                                string exePath = Path.Combine(baseDirectory, exeName);
-
-                                Process[] processes = Process.GetProcessesByName("TdxW");
-                                // A process counts only if its executable path is the TdxW.exe in
-                                // this launcher's folder, compared case-insensitively. A TdxW from
-                                // another folder does not keep the launcher open. Reading
-                                // MainModule can throw, and the catch below swallows that and the
-                                // loop tries again.
-                                bool isRunning = processes.Any(p => p.MainModule != null && p.MainModule.FileName.Equals(exePath, StringComparison.OrdinalIgnoreCase));
-
-                                if (isRunning)
-                                {
-                                    Console.WriteLine(exeName + " is running.");
-                                }
-                                else
-                                {
-                                    // Once the terminal is gone, the form is closed on the UI
-                                    // thread after a further 1 s.
-                                    System.Threading.Thread.Sleep(1000);
-                                    Invoke(new Action(() =>
-                                    {
-                                        Close();
-                                    }));
-                                    Console.WriteLine(exeName + " is not running.");
-                                }
-
-                                System.Threading.Thread.Sleep(1000);
-                            }
-                            catch (Exception)
-                            {
-                            }
-                        }
-                    });
-
-
-                    // ReceiveMessages throws while the shared memory does not exist yet. The loop
-                    // then calls it again straight away until the mapping can be opened.
+                    // This waits 2 s before the first check, giving the terminal time to
+                    // appear.
+                    System.Threading.Thread.Sleep(2000);
                     while (true)
                     {
                         try
                         {
-                            ReceiveMessages();
-                        }
-                        catch (Exception ex)
-                        {
+                            string exeName = "TdxW.exe";
+                            string baseDirectory = AppDomain.CurrentDomain.BaseDirectory;
+                            string exePath = Path.Combine(baseDirectory, exeName);
 
+                            Process[] processes = Process.GetProcessesByName("TdxW");
+                            // A process counts only if its executable path is the TdxW.exe in
+                            // this launcher's folder, compared case-insensitively. A TdxW from
+                            // another folder does not keep the launcher open. Reading
+                            // MainModule can throw, and the catch below swallows that and the
+                            // loop tries again.
+                            bool isRunning = processes.Any(p => p.MainModule != null && p.MainModule.FileName.Equals(exePath, StringComparison.OrdinalIgnoreCase));
+
+                            if (isRunning)
+                            {
+                                Console.WriteLine(exeName + " is running.");
+                            }
+                            else
+                            {
+                                // Once the terminal is gone, the form is closed on the UI
+                                // thread after a further 1 s.
+                                System.Threading.Thread.Sleep(1000);
+                                Invoke(new Action(() =>
+                                {
+                                    Close();
+                                }));
+                                Console.WriteLine(exeName + " is not running.");
+                            }
+
+                            System.Threading.Thread.Sleep(1000);
                         }
+                        catch (Exception)
+                        {
+                        }
+                    }
+                });
+
+
+                // ReceiveMessages throws while the shared memory does not exist yet. The loop
+                // then calls it again straight away until the mapping can be opened.
+                while (true)
+                {
+                    try
+                    {
+                        ReceiveMessages();
+                    }
+                    catch (Exception)
+                    {
+
                     }
                 }
             });
@@ -505,7 +500,7 @@ namespace App
                         obj.btnLogin_Click(null, null);
                         return true;
                     }
-                    catch (Exception e)
+                    catch (Exception)
                     {
                     }
                 }
@@ -543,7 +538,7 @@ namespace App
                             }));
                         }
                     }
-                    catch (Exception e)
+                    catch (Exception)
                     {
                     }
                     System.Threading.Thread.Sleep(500);
