@@ -86,11 +86,11 @@ namespace App
                 i++;
             }
 
-            var httpHelperDemo = new HttpHelper();
+            var configHttpHelper = new HttpHelper();
             // The version, settings and config calls all go to the first reachable server only.
             // With no reachable server, ServerList[0] throws, and MainForm_Load catches that and
             // shows the config error.
-            var versionData = httpHelperDemo.HttpGet(Context.ServerList[0].Url + Context.GetClientVersion);
+            var versionData = configHttpHelper.HttpGet(Context.ServerList[0].Url + Context.GetClientVersion);
             var versionResponse = JsonConvert.DeserializeObject<Response<string>>(versionData);
             if (versionResponse.Success)
             {
@@ -110,29 +110,29 @@ namespace App
                 return false;
             }
 
-            httpHelperDemo = new HttpHelper();
-            var setting_data = httpHelperDemo.HttpGet(Context.ServerList[0].Url + Context.GetSettingConfig);
+            configHttpHelper = new HttpHelper();
+            var setting_data = configHttpHelper.HttpGet(Context.ServerList[0].Url + Context.GetSettingConfig);
             var setting_response = JsonConvert.DeserializeObject<Response<string>>(setting_data);
             if (setting_response.Success)
             {
                 var parser = new StreamIniDataParser();
-                var setting_decryptText = setting_response.Data;
+                var setting_text = setting_response.Data;
                 // The settings text is turned into UTF-8 bytes, which the reader below decodes.
-                byte[] byteArray = Encoding.UTF8.GetBytes(setting_decryptText);
+                byte[] byteArray = Encoding.UTF8.GetBytes(setting_text);
                 MemoryStream stream = new MemoryStream(byteArray);
                 IniData setting_ini = parser.ReadData(new StreamReader(stream));
                 Context.ServerSettingConfig = setting_ini;
             }
 
 
-            httpHelperDemo = new HttpHelper();
-            var conifg_server_data = httpHelperDemo.HttpGet(Context.ServerList[0].Url + Context.GetServerConfig);
-            var conifg_server_response = JsonConvert.DeserializeObject<Response<string>>(conifg_server_data);
-            if (conifg_server_response.Success)
+            configHttpHelper = new HttpHelper();
+            var config_server_data = configHttpHelper.HttpGet(Context.ServerList[0].Url + Context.GetServerConfig);
+            var config_server_response = JsonConvert.DeserializeObject<Response<string>>(config_server_data);
+            if (config_server_response.Success)
             {
                 // This overwrites the same local file the server loop above reads from. The new
                 // server list is therefore only used on the next start.
-                File.WriteAllText(Context.ServerConfig, conifg_server_response.Data);
+                File.WriteAllText(Context.ServerConfig, config_server_response.Data);
             }
 
             return true;
