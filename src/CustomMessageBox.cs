@@ -19,27 +19,27 @@ namespace App
     }
     public partial class AutoSizeMessageBoxForm : Form
     {
-        public AutoSizeMessageBoxForm(string message,string ca,int fontSize)
+        public AutoSizeMessageBoxForm(string message,string caption,int fontSize)
         {
             InitializeComponent();
-            SetMessage(message, ca, fontSize);
+            SetMessage(message, caption, fontSize);
         }
-        private void SetMessage(string message, string ca, int fontSize)
+        private void SetMessage(string message, string caption, int fontSize)
         {
              
-            Text = ca;
-            Label messageTextBox = new Label ();
-            messageTextBox.Text = message;
-            messageTextBox.AutoSize = true;
+            Text = caption;
+            Label messageLabel = new Label ();
+            messageLabel.Text = message;
+            messageLabel.AutoSize = true;
             // Width is capped at 500 so long text wraps. A height of 0 leaves height unbounded,
             // and the minimum keeps short messages at least 200 by 100.
-            messageTextBox.MaximumSize = new Size(500, 0);
-            messageTextBox.MinimumSize = new Size(200, 100);
-            messageTextBox.TextAlign = ContentAlignment.MiddleLeft;
-            messageTextBox.Padding = new Padding(10);
-            messageTextBox.Margin = new Padding(0, 0, 0, 5);
-            messageTextBox.Font = new Font("微软雅黑", fontSize);
-            messageTextBox.BackColor = Color.White;
+            messageLabel.MaximumSize = new Size(500, 0);
+            messageLabel.MinimumSize = new Size(200, 100);
+            messageLabel.TextAlign = ContentAlignment.MiddleLeft;
+            messageLabel.Padding = new Padding(10);
+            messageLabel.Margin = new Padding(0, 0, 0, 5);
+            messageLabel.Font = new Font("微软雅黑", fontSize);
+            messageLabel.BackColor = Color.White;
 
             //确认按钮
             Button okButton = new Button();
@@ -61,8 +61,8 @@ namespace App
 
             // The panel has not been laid out yet here, so this width is its default rather than
             // its final size.
-            messageTextBox.Width = flowLayoutPanel.Width;
-            flowLayoutPanel.Controls.Add(messageTextBox);
+            messageLabel.Width = flowLayoutPanel.Width;
+            flowLayoutPanel.Controls.Add(messageLabel);
             flowLayoutPanel.Controls.Add(okButton);
             Controls.Add(flowLayoutPanel);
             okButton.Click += (sender, e) => 
