@@ -14,7 +14,6 @@ namespace App
 
             Random random = new Random();
 
-            int x = random.Next(10);
             // A random query value from 1 to 99 varies the URL so a cached copy of the page is
             // less likely to be shown.
             int y = random.Next(1,100);
